@@ -1,0 +1,24 @@
+using SIS;
+using UnityEngine;
+
+public class BBoat : MonoBehaviour {
+
+	public float HorizontalInput;
+	public float VerticalInput;
+	public float Speed = 2f;
+	public float smoothTime = 0.3f;
+	 public float Acceleration;
+	float yVelocity;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Eases Acceleration toward VerticalInput times Speed over roughly smoothTime; yVelocity
+		// holds the damping state between frames.
+		Acceleration = Mathf.SmoothDamp(Acceleration, VerticalInput * Speed, ref yVelocity, smoothTime);
+		transform.Translate(Vector3.forward * Acceleration * Time.deltaTime);
+	}
+}
