@@ -62,10 +62,8 @@ public class surfaceSplash : MonoBehaviour
 		}
 		
 		//when surfaced, set player state to outside of water
-		if (verticalPosition >= surfaceLevel)
+		if (verticalPosition > surfaceLevel)
 		{
-			// At exactly the surface height both checks pass, so a splash frame can still end with
-			// inWater false.
 			inWater = false;
 		}
 		
