@@ -58,6 +58,11 @@ public static class ExampleScene
         });
     }
 
+    public static DordevexSpeciesButton SpeciesButton(DordevexFishRecords records, int index)
+    {
+        return records.ButtonParent.GetChild(index).GetComponent<DordevexSpeciesButton>();
+    }
+
     public static DordevexFishScaleSetup ScaledFish(bool withModel)
     {
         return Add<DordevexFishScaleSetup>("Fish", f =>

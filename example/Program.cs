@@ -9,12 +9,12 @@ static string Shown(params GameObject[] objects) => string.Join(", ", System.Arr
 Debug.Log("== 1. Fish records");
 DordevexFishRecords records = ExampleScene.Records();
 ExampleScene.Play(0.1f);
-Debug.Log("=> " + records.ButtonParent.GetChild(0).GetComponent<DordevexSpeciesButton>().ButtonText.text);
+Debug.Log("=> " + ExampleScene.SpeciesButton(records, 0).ButtonText.text);
 Engine.Clear();
 PlayerPrefsX.SetIntArray("Species Records", new[] { 47, 4800 });
 records = ExampleScene.Records();
 ExampleScene.Play(0.1f);
-Debug.Log("=> " + records.ButtonParent.GetChild(1).GetComponent<DordevexSpeciesButton>().ButtonText.text);
+Debug.Log("=> " + ExampleScene.SpeciesButton(records, 1).ButtonText.text);
 
 Debug.Log("== 2. Coins for a 47oz catch");
 ExampleScene.Add<DordevexAddCoins>("Coins").SubmitCoins(47);

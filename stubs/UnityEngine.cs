@@ -27,24 +27,22 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
-            GameObject copy = Copy(original as GameObject);
-            copy.transform.SetParent(parent);
+            GameObject copy = Copy(original as GameObject, parent);
             Engine.WakeTree(copy);
             return copy as T;
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject copy = Copy(original as GameObject);
-            copy.transform.SetParent(null);
+            GameObject copy = Copy(original as GameObject, null);
             copy.transform.position = position;
             Engine.WakeTree(copy);
             return copy as T;
         }
 
-        // Copies the object, its children and their components, then points every reference to an
-        // object inside the original at its copy.
-        static GameObject Copy(GameObject original)
+        // Copies the object, its children and their components under the given parent, then points
+        // every reference to an object inside the original at its copy. The copy is not woken yet.
+        static GameObject Copy(GameObject original, Transform parent)
         {
             var copies = new Dictionary<Object, Object>();
             CopyTree(original, copies);
@@ -52,7 +50,9 @@ namespace UnityEngine
                 for (Type type = copy.GetType(); type != null; type = type.BaseType)
                     foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                         field.SetValue(copy, Remap(field.GetValue(copy), copies));
-            return (GameObject)copies[original];
+            var root = (GameObject)copies[original];
+            root.transform.SetParent(parent);
+            return root;
         }
 
         static void CopyTree(GameObject original, Dictionary<Object, Object> copies)
@@ -203,7 +203,6 @@ namespace UnityEngine
         {
             foreach (GameObject root in objects.Where(o => o.transform.parent is null).ToList())
                 Object.Destroy(root);
-            objects.Clear();
             scheduled.Clear();
             Time.time = 0;
         }

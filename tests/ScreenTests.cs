@@ -4,8 +4,6 @@ using Xunit;
 
 public class ScreenTests : SceneTest
 {
-    static DordevexSpeciesButton Button(DordevexFishRecords records, int index) => records.ButtonParent.GetChild(index).GetComponent<DordevexSpeciesButton>();
-
     [Fact]
     public void FirstStartSavesNamesAndZerosAndMakesNeverCaughtButtons()
     {
@@ -14,7 +12,7 @@ public class ScreenTests : SceneTest
         Assert.Equal(records.SpeciesNames, PlayerPrefsX.GetStringArray("Species Names"));
         Assert.Equal(new int[20], PlayerPrefsX.GetIntArray("Species Records"));
         Assert.Equal(20, records.ButtonParent.childCount);
-        DordevexSpeciesButton button = Button(records, 4);
+        DordevexSpeciesButton button = ExampleScene.SpeciesButton(records, 4);
         Assert.Equal("Catfish - Never Caught", button.ButtonText.text);
         Assert.Same(button.transform, button.ButtonText.transform.parent);
         Assert.Equal("Catfish", button.Species);
@@ -32,8 +30,8 @@ public class ScreenTests : SceneTest
         DordevexFishRecords records = ExampleScene.Records();
         ExampleScene.Play(0.1f);
         Assert.Equal(20, PlayerPrefsX.GetIntArray("Species Records").Length);
-        Assert.Equal("Mirror Carp - 2lb 15oz", Button(records, 1).ButtonText.text);
-        Assert.Equal("Crucian Carp - Never Caught", Button(records, 19).ButtonText.text);
+        Assert.Equal("Mirror Carp - 2lb 15oz", ExampleScene.SpeciesButton(records, 1).ButtonText.text);
+        Assert.Equal("Crucian Carp - Never Caught", ExampleScene.SpeciesButton(records, 19).ButtonText.text);
     }
 
     [Fact]
