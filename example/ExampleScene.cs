@@ -145,6 +145,7 @@ public static class ExampleScene
     {
         return Add<DordevexHoldPoints>("Fish Mesh", p =>
         {
+            p.transform.position = new Vector3(10, 0, 5);
             p.skin = p.gameObject.AddComponent<SkinnedMeshRenderer>();
             p.skin.sharedMesh = new Mesh { vertices = new[] { new Vector3(0, 0, 0), new Vector3(2, 0, 0), new Vector3(-2, 0, 1) } };
             p.FrontPoint = Child("Front Point", p.transform);

@@ -35,10 +35,10 @@ public class DordevexHoldPoints : MonoBehaviour
             // check the set numbers are inside range
             FrontVertNumber = Mathf.Clamp(FrontVertNumber, 0, vertices.Length - 1);
             // use numbers to target new positions
-            FrontPoint.transform.position = vertices[FrontVertNumber];
+            FrontPoint.transform.position = skin.transform.TransformPoint(vertices[FrontVertNumber]);
 
             RearVertNumber = Mathf.Clamp(RearVertNumber, 0, vertices.Length - 1);
-            RearPoint.transform.position = vertices[RearVertNumber];
+            RearPoint.transform.position = skin.transform.TransformPoint(vertices[RearVertNumber]);
         }
     }
 }

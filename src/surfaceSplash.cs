@@ -17,7 +17,7 @@ public class surfaceSplash : MonoBehaviour
 	private bool didSplash;
 	
 	//rotation used when instantiating the splash
-	private Quaternion splashRot = new Quaternion (0f, 0f, 0f, 0f);
+	private Quaternion splashRot = Quaternion.identity;
 	
 	//the player gameobject's rigidbody
 	private Rigidbody rigidBodyScript;

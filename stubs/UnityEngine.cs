@@ -264,6 +264,14 @@ namespace UnityEngine
         public Transform GetChild(int index) => children[index];
         public void Translate(Vector3 translation) => position = position + translation;
 
+        // Transforms here carry no rotation, so a local point is only scaled up the parents and moved.
+        public Vector3 TransformPoint(Vector3 point)
+        {
+            for (Transform t = this; t != null; t = t.parent)
+                point = new Vector3(point.x * t.localScale.x, point.y * t.localScale.y, point.z * t.localScale.z);
+            return position + point;
+        }
+
         public void SetParent(Transform newParent)
         {
             parentTransform?.children.Remove(this);
@@ -292,6 +300,7 @@ namespace UnityEngine
     {
         public float x, y, z, w;
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+        public static Quaternion identity => new Quaternion(0, 0, 0, 1);
     }
 
     public static class Mathf

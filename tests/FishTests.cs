@@ -99,8 +99,8 @@ public class FishTests : SceneTest
         Assert.Equal(new Vector3(0, 0, 0), points.FrontPoint.transform.position);
         points.DoPositions = true;
         ExampleScene.Play(0.1f);
-        Assert.Equal(new Vector3(2, 0, 0), points.FrontPoint.transform.position);
-        Assert.Equal(new Vector3(-2, 0, 1), points.RearPoint.transform.position);
+        Assert.Equal(new Vector3(12, 0, 5), points.FrontPoint.transform.position);
+        Assert.Equal(new Vector3(8, 0, 6), points.RearPoint.transform.position);
         Assert.Equal(2, points.RearVertNumber);
     }
 
