@@ -126,7 +126,7 @@ public class DordevexFishRecords : MonoBehaviour
         {
             if (SpeciesRecords[i] == 0)
             {
-                GameObject newButton = Instantiate(ButtonPrefab, ButtonParent) as GameObject;
+                GameObject newButton = Instantiate(ButtonPrefab, ButtonParent);
                 var btn = newButton.GetComponent<DordevexSpeciesButton>();
                 btn.ButtonText.text = string.Format("{0} - {1}", ScriptLocalization.Get(SpeciesNames[i]), ScriptLocalization.Get(NotCaughtText));
                 btn.Species = SpeciesNames[i];
@@ -134,7 +134,7 @@ public class DordevexFishRecords : MonoBehaviour
             }
             else
             {
-                GameObject newButton = Instantiate(ButtonPrefab, ButtonParent) as GameObject;
+                GameObject newButton = Instantiate(ButtonPrefab, ButtonParent);
                 var btn = newButton.GetComponent<DordevexSpeciesButton>();
                 btn.ButtonText.text = string.Format("{0} - {1}", ScriptLocalization.Get(SpeciesNames[i]), fishWeightConversion.convert(SpeciesRecords[i]));
                 btn.Species = SpeciesNames[i];

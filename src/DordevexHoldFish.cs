@@ -29,7 +29,7 @@ public class DordevexHoldFish : MonoBehaviour {
         GameCharacter.SetActive(true);
         loadUMA.LoadUMA();
         // Finds the first DordevexHandPositions in the scene; hands stay unset if none exists.
-        HandPositionsScript = (DordevexHandPositions)FindObjectOfType(typeof(DordevexHandPositions));
+        HandPositionsScript = FindObjectOfType<DordevexHandPositions>();
         if (HandPositionsScript != null)
         {
             // The left hand takes the front point and the right hand the rear point, against the

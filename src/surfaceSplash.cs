@@ -57,8 +57,7 @@ public class surfaceSplash : MonoBehaviour
 			inWater = true; //set flag that player is under water
 			
 			//call the DestroyDistanceLabel function after 2 seconds
-			vp_Timer.Callback Tick = new vp_Timer.Callback(DestroyDistanceLabel);
-			vp_Timer.In(2f, Tick, null);
+			vp_Timer.In(2f, DestroyDistanceLabel, null);
 		}
 		
 		//when surfaced, set player state to outside of water

@@ -98,9 +98,9 @@ namespace UnityEngine
             Engine.objects.Remove(gameObject);
         }
 
-        public static Object FindObjectOfType(Type type)
+        public static T FindObjectOfType<T>() where T : Object
         {
-            return Engine.Active().SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
+            return Engine.Active().SelectMany(o => o.components).OfType<T>().FirstOrDefault();
         }
     }
 
