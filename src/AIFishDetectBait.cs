@@ -28,5 +28,5 @@ public class AIFishDetectBait : Action
             Debug.Log(string.Format("{0} entered the trigger.", other.gameObject.name));
     }
 
-	#endregion Tasks
+	#endregion Actions
 }

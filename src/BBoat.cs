@@ -8,7 +8,7 @@ public class BBoat : MonoBehaviour {
 	public float Speed = 2f;
 	public float smoothTime = 0.3f;
 	 public float Acceleration;
-	float yVelocity;
+	float accelerationVelocity;
 	// Use this for initialization
 	void Start () {
 		
@@ -16,9 +16,9 @@ public class BBoat : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Eases Acceleration toward VerticalInput times Speed over roughly smoothTime; yVelocity
-		// holds the damping state between frames.
-		Acceleration = Mathf.SmoothDamp(Acceleration, VerticalInput * Speed, ref yVelocity, smoothTime);
+		// Eases Acceleration toward VerticalInput times Speed over roughly smoothTime;
+		// accelerationVelocity holds the damping state between frames.
+		Acceleration = Mathf.SmoothDamp(Acceleration, VerticalInput * Speed, ref accelerationVelocity, smoothTime);
 		transform.Translate(Vector3.forward * Acceleration * Time.deltaTime);
 	}
 }

@@ -9,14 +9,14 @@ public class DordevexHideCanvas : MonoBehaviour
     public Canvas canvas;
     public float WaitTime = 60;
     public bool DoHide;
-    int val;
+    int hideGuiValue;
 
     void Start()
     {
         if (PlayerPrefs.HasKey("Hide GUI"))
         {
-            val = PlayerPrefs.GetInt("Hide GUI");
-            if (val == 1)
+            hideGuiValue = PlayerPrefs.GetInt("Hide GUI");
+            if (hideGuiValue == 1)
             {
                 DoHide = true;
             }
